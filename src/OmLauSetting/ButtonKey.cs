@@ -118,17 +118,19 @@ namespace OmLauSetting
         /// </summary>
         public void Regist_Setting()
         {
-            // A speed dial is saved as an execute of "TEL:number", which the constructor turns
-            // back into a speed dial on load.
-            if(OLS.ActionOf[IndexNumber]==OmLauncherStatic.A_TELEPHONE){  // 電話コールなら電話の起動コード挿入
-                AppPath = OmLauncherStatic.TELCODE + AppPath;
-                IndexNumber=OLS.IndexOf(OmLauncherStatic.A_EXECUTE);
+            // A speed dial is written as an execute of "TEL:number", which the constructor turns
+            // back into a speed dial on load; the key itself stays a speed dial.
+            int Action=OLS.ActionOf[IndexNumber];
+            string Path=AppPath;
+            if(Action==OmLauncherStatic.A_TELEPHONE){  // 電話コールなら電話の起動コード挿入
+                Path = OmLauncherStatic.TELCODE + AppPath;
+                Action=OmLauncherStatic.A_EXECUTE;
             }
             // Write failures are ignored, yet the snapshot below is still updated, so IsUpdate
             // then reports no change.
             try{
-                WriteActionValue(RegKeyEntry,OLS.ActionOf[IndexNumber]);
-                WriteProgram(RegKeyEntry,AppPath,Argument);
+                WriteActionValue(RegKeyEntry,Action);
+                WriteProgram(RegKeyEntry,Path,Argument);
             }catch{
             }
             // 初期化しておく。
@@ -186,10 +188,11 @@ namespace OmLauSetting
             RK=Registry.CurrentUser.OpenSubKey(OmLauncherStatic.INIEXECFILE);
             if(RK == null) return;
             try{
-                // A value that is missing or not a two-string array gives empty path and argument.
+                // A value that is missing or not a two-string array gives empty path and argument,
+                // and so does an empty string, which Mono's registry reads back as null.
                 Str=(string[])RK.GetValue(Key);
-                Path=Str[0];
-                Arg=Str[1];
+                Path=Str[0]??"";
+                Arg=Str[1]??"";
             }catch{
                 Path=""; Arg="";
             }

@@ -562,6 +562,7 @@ namespace OmLauSetting
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(240, 268);
+			this.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
 			this.Controls.Add(this.buttonRBanded); 
 			this.Controls.Add(this.buttonLBanded); 
 			this.Controls.Add(this.buttonDRight); 
@@ -1049,7 +1050,7 @@ namespace OmLauSetting
 
 			contextMenu1.MenuItems[0].Enabled = (box.SelectionLength > 0);
 			contextMenu1.MenuItems[1].Enabled = (box.SelectionLength > 0);
-			contextMenu1.MenuItems[2].Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Text,true);
+			contextMenu1.MenuItems[2].Enabled = Clipboard.ContainsData(DataFormats.Text);
 			// The search item exists only while the name box is focused in speed-dial mode. It
 			// sits after cut, copy and paste, so adding or removing it never shifts Items[0] to
 			// Items[2].
