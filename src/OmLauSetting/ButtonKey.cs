@@ -150,6 +150,7 @@ namespace OmLauSetting
                 // An empty key is treated like a missing value, which makes the constructor write
                 // the default.
                 if(RK.ValueCount == 0){
+                    RK.Close();
                     return ERROR;
                 }
                 foreach(string Val in RK.GetValueNames())

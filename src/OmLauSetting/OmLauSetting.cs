@@ -827,9 +827,11 @@ namespace OmLauSetting
 					Regist_EXE("Software\\Microsoft\\Today\\Keys\\112","\\Program Files\\OmLauncher\\OmLauncher.exe","キー拡張");
 
 					// The previous soft key is kept for restoring only when something was read.
-					// Otherwise the restore branch later offers deletion instead.
+					// Otherwise an older one is removed, so the restore branch later offers deletion.
 					if(k_on){
 						Regist_EXE("Software\\OmLauncher\\OldSoftKey",exec_name[0],exec_name[2]);
+					}else{
+						Microsoft.Win32.Registry.CurrentUser.DeleteSubKey("Software\\OmLauncher\\OldSoftKey", false);
 					}
 					isChanged = true;
 				}
@@ -898,7 +900,11 @@ namespace OmLauSetting
 					Arg = textName.Text;
 					Path = textPath.Text;
 				}else{
-					Path = System.IO.Path.Combine(textPath.Text, textName.Text);
+					// A folder or name with characters invalid in a path leaves Path empty, as the
+					// loading below clears the fields.
+					try{
+						Path = System.IO.Path.Combine(textPath.Text, textName.Text);
+					}catch(ArgumentException){}
 					Arg = textArg.Text;
 				}
 				
@@ -1022,7 +1028,7 @@ namespace OmLauSetting
 
 		private void SetButtonColor()
 		{
-			string Path;
+			string Path = "";
 			bool isUpdate;
 
 			if(OLS.ActionOf[Action.SelectedIndex] == 1000){
@@ -1030,7 +1036,10 @@ namespace OmLauSetting
 				// order for speed dial mirrors Change_Setting: number as Path, name as Arg.
 				isUpdate = Buttons[ButtonNumber].IsUpdate(Action.SelectedIndex, textPath.Text, textName.Text);
 			}else{
-				Path = System.IO.Path.Combine(textPath.Text, textName.Text);
+				// Invalid characters leave Path empty, as in Change_Setting.
+				try{
+					Path = System.IO.Path.Combine(textPath.Text, textName.Text);
+				}catch(ArgumentException){}
 				isUpdate = Buttons[ButtonNumber].IsUpdate(Action.SelectedIndex, Path, textArg.Text);
 			}
 			if(isUpdate){
@@ -1203,11 +1212,11 @@ namespace OmLauSetting
 				return;
 			}
 
-			int Point = textPath.SelectionStart;
+			int Point = System.Text.RegularExpressions.Regex.Replace(textPath.Text.Substring(0, textPath.SelectionStart),"[^0-9*#]","").Length;
 			// Only digits, '*' and '#' survive in speed-dial mode. Assigning Text can raise this
 			// handler again, but the second pass changes nothing.
 			textPath.Text = System.Text.RegularExpressions.Regex.Replace(textPath.Text,"[^0-9*#]","");
-			// The caret is put back at its old index so typing continues in place.
+			// The caret is put back after the characters kept before it, so typing continues in place.
 			textPath.SelectionStart = Point;
 			SetButtonColor();
 		}
