@@ -626,9 +626,9 @@ namespace OmLauSetting
 
 		private void Reference_Click(object sender, System.EventArgs e)
 		{
-			// The Reference button is visible only for codes 0 and 1000, so any code other than 0
-			// here means speed dial.
-			if(OLS.ActionOf[Action.SelectedIndex] == 0){
+			// The Reference button is visible only for A_EXECUTE and A_TELEPHONE, so anything other
+			// than A_EXECUTE here means speed dial.
+			if(OLS.ActionOf[Action.SelectedIndex] == OmLauncherStatic.A_EXECUTE){
 				openFileDialog1.Filter = "実行ファイル (*.exe)|*.exe|全てのファイル (*.*)|*.*";
 
 				if(openFileDialog1.ShowDialog() == DialogResult.OK){
@@ -757,9 +757,9 @@ namespace OmLauSetting
 		}
 		private void Action_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// Action code 0 shows path, name and argument with a file browser. Code 1000 shows
+			// A_EXECUTE shows path, name and argument with a file browser. A_TELEPHONE shows
 			// number and name with a contact picker. Every other action needs no fields.
-			if(OLS.ActionOf[Action.SelectedIndex] == 0){
+			if(OLS.ActionOf[Action.SelectedIndex] == OmLauncherStatic.A_EXECUTE){
 				label1.Text = "パス";
 				Reference.Visible = true;
 				textName.Visible = true;
@@ -768,7 +768,7 @@ namespace OmLauSetting
 				label3.Visible = true;
 				label1.Visible = true;
 				label2.Visible = true;
-			}else if(OLS.ActionOf[Action.SelectedIndex] == 1000){
+			}else if(OLS.ActionOf[Action.SelectedIndex] == OmLauncherStatic.A_TELEPHONE){
 				/* 短縮ダイヤル */
 				label1.Text = "番号";
 				Reference.Visible = true;
@@ -896,7 +896,7 @@ namespace OmLauSetting
 				// For speed dial, the name is stored as Arg and the number as Path. For other
 				// actions, folder and file name are joined into Path. SetButtonColor and the
 				// loading below depend on this layout.
-				if(OLS.ActionOf[Index] == 1000){ // 短縮ダイヤル
+				if(OLS.ActionOf[Index] == OmLauncherStatic.A_TELEPHONE){ // 短縮ダイヤル
 					Arg = textName.Text;
 					Path = textPath.Text;
 				}else{
@@ -930,7 +930,7 @@ namespace OmLauSetting
 			// that stays.
 			Action.SelectedIndex = Index;
 
-			if(OLS.ActionOf[Index] == 1000){
+			if(OLS.ActionOf[Index] == OmLauncherStatic.A_TELEPHONE){
 				textName.Text = Arg;
 				textPath.Text = Path;
 				textArg.Text = "";
@@ -1031,7 +1031,7 @@ namespace OmLauSetting
 			string Path = "";
 			bool isUpdate;
 
-			if(OLS.ActionOf[Action.SelectedIndex] == 1000){
+			if(OLS.ActionOf[Action.SelectedIndex] == OmLauncherStatic.A_TELEPHONE){
 				// This compares the unsaved field values against the saved setting. The argument
 				// order for speed dial mirrors Change_Setting: number as Path, name as Arg.
 				isUpdate = Buttons[ButtonNumber].IsUpdate(Action.SelectedIndex, textPath.Text, textName.Text);
@@ -1063,7 +1063,7 @@ namespace OmLauSetting
 			// The search item exists only while the name box is focused in speed-dial mode. It
 			// sits after cut, copy and paste, so adding or removing it never shifts Items[0] to
 			// Items[2].
-			if(textName.Focused && OLS.ActionOf[Action.SelectedIndex] == 1000){
+			if(textName.Focused && OLS.ActionOf[Action.SelectedIndex] == OmLauncherStatic.A_TELEPHONE){
 				/* 短縮ダイヤルの名称欄なら検索項目あり */
 				if(!contextMenu1.MenuItems.Contains(menuSearch)){
 					contextMenu1.MenuItems.Add(menuSearch);
@@ -1181,7 +1181,7 @@ namespace OmLauSetting
 		// 電話番号入力処理
 		private void textPath_GetFocus(object sender, System.EventArgs e)
 		{
-			if(OLS.ActionOf[Action.SelectedIndex] == 1000){
+			if(OLS.ActionOf[Action.SelectedIndex] == OmLauncherStatic.A_TELEPHONE){
 				ImmSetOpenStatus(IntPtr.Zero, 0); // LAT-KeyBoard
 			}
 			textPath.ContextMenu = contextMenu1;
@@ -1208,7 +1208,7 @@ namespace OmLauSetting
 		// 電話番号のテキストボックスは数字以外入れない
 		private void textPath_TextChanged(object sender, System.EventArgs e)
 		{
-			if(OLS.ActionOf[Action.SelectedIndex] != 1000){
+			if(OLS.ActionOf[Action.SelectedIndex] != OmLauncherStatic.A_TELEPHONE){
 				return;
 			}
 
