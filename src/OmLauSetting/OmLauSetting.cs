@@ -819,35 +819,35 @@ namespace OmLauSetting
 
 			// Read_EXE clears both outputs first, so exec_name[0] is empty when the key or value
 			// is missing. Any path other than the launcher's then offers the switch.
-			k_on = Read_EXE("Software\\Microsoft\\Today\\Keys\\112", ref exec_name[0], ref exec_name[2]);
+			k_on = Read_EXE(OmLauncherStatic.LEFTSOFTKEY, ref exec_name[0], ref exec_name[2]);
 
-			if(string.Compare(exec_name[0],"\\Program Files\\OmLauncher\\OmLauncher.exe") != 0){
+			if(string.Compare(exec_name[0],OmLauncherStatic.MyEXEC) != 0){
 			// キー拡張時パスじゃないなら左ソフトキー変更
 				if(MessageBox.Show("左ソフトキーを\"キー拡張\"にしますか","確認",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2) == DialogResult.Yes){
-					Regist_EXE("Software\\Microsoft\\Today\\Keys\\112","\\Program Files\\OmLauncher\\OmLauncher.exe","キー拡張");
+					Regist_EXE(OmLauncherStatic.LEFTSOFTKEY,OmLauncherStatic.MyEXEC,OmLauncherStatic.MyNAME);
 
 					// The previous soft key is kept for restoring only when something was read.
 					// Otherwise an older one is removed, so the restore branch later offers deletion.
 					if(k_on){
-						Regist_EXE("Software\\OmLauncher\\OldSoftKey",exec_name[0],exec_name[2]);
+						Regist_EXE(OmLauncherStatic.LEFTSOFTTMP,exec_name[0],exec_name[2]);
 					}else{
-						Microsoft.Win32.Registry.CurrentUser.DeleteSubKey("Software\\OmLauncher\\OldSoftKey", false);
+						Microsoft.Win32.Registry.CurrentUser.DeleteSubKey(OmLauncherStatic.LEFTSOFTTMP, false);
 					}
 					isChanged = true;
 				}
 			}else{
-				if(Read_EXE("Software\\OmLauncher\\OldSoftKey",ref exec_name[0],ref exec_name[2])){
+				if(Read_EXE(OmLauncherStatic.LEFTSOFTTMP,ref exec_name[0],ref exec_name[2])){
 				// 古い設定があるなら変更
 					if(MessageBox.Show("左ソフトキーを\"" + exec_name[2] + "\"にしますか","確認",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2) == DialogResult.Yes){
-						Regist_EXE("Software\\Microsoft\\Today\\Keys\\112",exec_name[0],exec_name[2]);
+						Regist_EXE(OmLauncherStatic.LEFTSOFTKEY,exec_name[0],exec_name[2]);
 						isChanged = true;
 					}
 				}else{
 					if(MessageBox.Show("左ソフトキー設定を削除しますか","確認",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2) == DialogResult.Yes){
 						try{
-							Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Today\\Keys\\112",true);
-							regkey.DeleteValue("Open", false);
-							regkey.DeleteValue("Default", false);
+							Microsoft.Win32.RegistryKey regkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(OmLauncherStatic.LEFTSOFTKEY,true);
+							regkey.DeleteValue(OmLauncherStatic.LEFTSOFTEXEC, false);
+							regkey.DeleteValue(OmLauncherStatic.LEFTSOFTNAME, false);
 							regkey.Close();
 						}catch{}
 						isChanged = true;
@@ -1233,8 +1233,8 @@ namespace OmLauSetting
 				if(regkey == null){
 					return;
 				}
-				regkey.SetValue("Open",L_Exec);
-				regkey.SetValue("Default",L_Name);
+				regkey.SetValue(OmLauncherStatic.LEFTSOFTEXEC,L_Exec);
+				regkey.SetValue(OmLauncherStatic.LEFTSOFTNAME,L_Name);
 				regkey.Flush();
 				regkey.Close();
 			}catch{
@@ -1259,10 +1259,10 @@ namespace OmLauSetting
 					try{
 						string[] names = regkey.GetValueNames();
 						for(int i=0;i < names.Length;i++){
-							if(string.Compare(names[i],"Open") == 0){
+							if(string.Compare(names[i],OmLauncherStatic.LEFTSOFTEXEC) == 0){
 								L_Exec = (string)regkey.GetValue(names[i]);
 								res = true;
-							}else if(string.Compare(names[i],"Default") == 0){
+							}else if(string.Compare(names[i],OmLauncherStatic.LEFTSOFTNAME) == 0){
 								L_Name = (string)regkey.GetValue(names[i]);
 								res = true;
 							}
