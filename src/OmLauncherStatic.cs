@@ -105,8 +105,8 @@ public class OmLauncherStatic
     public struct SettingTable{
         public string Name;
         public int Action;
-        public SettingTable(string Name,int Index){
-            this.Name=Name; Action=Index;
+        public SettingTable(string Name,int Action){
+            this.Name=Name; this.Action=Action;
         }
     }
     /// <summary>

@@ -185,7 +185,7 @@ namespace OmLauSetting
         void GetProgram(string Key,ref string Path,ref string Arg)
         {
             RegistryKey RK;
-            string[] Str = new string[2];
+            string[] Str;
             RK=Registry.CurrentUser.OpenSubKey(OmLauncherStatic.INIEXECFILE);
             if(RK == null) return;
             try{

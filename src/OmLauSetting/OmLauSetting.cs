@@ -82,7 +82,7 @@ namespace OmLauSetting
 		private System.Windows.Forms.MenuItem menuItem6;
 
 		[DllImport("CoreDll.DLL")]
-		private static extern int ImmSetOpenStatus(IntPtr hMMC, int fOpen);
+		private static extern int ImmSetOpenStatus(IntPtr hIMC, int fOpen);
 
 		protected override void Dispose( bool disposing )
 		{
@@ -236,7 +236,7 @@ namespace OmLauSetting
 			this.buttonMulti.Location = new System.Drawing.Point(10, 174);
 			this.buttonMulti.Name = "buttonMulti";
 			this.buttonMulti.Size = new System.Drawing.Size(72, 18);
-			this.buttonMulti.TabIndex = MaxButtonNumber;
+			this.buttonMulti.TabIndex = 26;
 			this.buttonMulti.Text = "Du";
 			this.buttonMulti.Click += new System.EventHandler(this.buttonMulti_Click);
 			//
